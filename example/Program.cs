@@ -37,7 +37,7 @@ public static class Program
             Say("BikeControl.enabled", vehicle.GetComponent<BikeControl>().enabled);
             Say("VehicleControl.active", vehicle.GetComponent<VehicleControl>().active);
             Say("VehicleControl.enabled", vehicle.GetComponent<VehicleControl>().enabled);
-            Say("arrow", pose.GetChild(0).FindChild("Arrow").FindChild("Arrow").GetComponent<MeshRenderer>().enabled);
+            Say("arrow", SceneBuilder.Arrow(vehicle).enabled);
             Say("Cash", PlayerPrefs.GetInt("Cash"));
             Say("carReachCount", scene.gamePlay.carReachCount);
             Say("HealthBar", scene.healthBar.fillAmount);

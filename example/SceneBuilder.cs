@@ -99,6 +99,14 @@ public class SceneBuilder
         return vehicle;
     }
 
+    /// <summary>
+    /// The arrow's renderer in a vehicle from Vehicle.
+    /// </summary>
+    public static MeshRenderer Arrow(GameObject vehicle)
+    {
+        return vehicle.transform.GetChild(0).FindChild("Arrow").FindChild("Arrow").GetComponent<MeshRenderer>();
+    }
+
     GameObject Carrier(string name)
     {
         return carriers[name] = new GameObject(name);

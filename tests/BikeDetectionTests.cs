@@ -36,11 +36,6 @@ public class BikeDetectionTests
         return scene;
     }
 
-    static MeshRenderer Arrow(GameObject vehicle)
-    {
-        return vehicle.transform.GetChild(0).FindChild("Arrow").FindChild("Arrow").GetComponent<MeshRenderer>();
-    }
-
     static bool Running(GameObject vehicle, string form)
     {
         switch (form)
@@ -83,7 +78,7 @@ public class BikeDetectionTests
         Assert.False(car.GetComponent<AudioSource>().enabled);
         Assert.False(Running(car, form));
         Assert.False(scene.zone.GetComponent<MeshRenderer>().enabled);
-        Assert.Equal(level != 6, Arrow(car).enabled);
+        Assert.Equal(level != 6, SceneBuilder.Arrow(car).enabled);
     }
 
     [Fact]
