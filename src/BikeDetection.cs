@@ -375,7 +375,7 @@ public class BikeDetection : MonoBehaviour
         yield return new WaitForSeconds(time);
         // Advance only while a later slot exists, so carReachCount never exceeds
         // parkingPoints.Length - 1 and the index in OnTriggerEnter stays in range.
-        if (BikePlayScript.carReachCount < (parkingPoints.Length) - 1)
+        if (BikePlayScript.carReachCount < parkingPoints.Length - 1)
         {
             Debug.Log("inside" + BikePlayScript.carReachCount);
             BikePlayScript.carReachCount += 1;
